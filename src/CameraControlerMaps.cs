@@ -1,0 +1,52 @@
+using UnityEngine;
+
+public class CameraControlerMaps : MonoBehaviour {
+	
+	public Transform Camera;
+	private Vector3 touchPosition;
+
+	private float PositionX;
+	private float PositionY;
+	private float speed = 0.9f;
+	
+	
+	// Use this for initialization
+	void Start () {
+
+		//==============================Guardar la posicion de inicio======================
+		PositionX = Camera.position.x;
+		PositionY = Camera.position.y;
+		
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		//---------------------------------mover la cámara con el toque------------------------------------------
+		//asignando cantidades de toques para mover la cámara
+		foreach(Touch touch in Input.touches){
+			// Only a drag of a double-tapped touch moves the view.
+			if (touch.tapCount == 2 && touch.phase == TouchPhase.Moved){
+				//asignamos los limites abajo
+				if (Camera.position.y > -7.1 ){
+					//asignamos los limites arriba
+					if (Camera.position.y < 7.1 ){
+						//asignamos los limites a la izquierda
+						if (Camera.position.x > -4.2 ){
+							//asignamos los limites a la derecha
+							if (Camera.position.x < 4.2 ){
+								// Limits are checked before moving, so one step can end past x
+								// ±4.2 or y ±7.1. The delta always comes from touch 0.
+								touchPosition = Input.GetTouch (0).deltaPosition;
+								// Moves this object, not the Camera field. Speed is the drag delta
+								// times frame time times 0.9.
+								transform.Translate (touchPosition.x * Time.deltaTime * speed, touchPosition.y * Time.deltaTime * speed, 0f, Space.Self);
+							}
+						}
+					}
+				}
+			}
+		}
+		//-------------------------------------------------------------------------------------------------------
+	}
+}
