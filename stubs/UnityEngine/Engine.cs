@@ -78,7 +78,7 @@ namespace UnityEngine {
 			Flush();
 		}
 
-		/// <summary>One frame: Start, FixedUpdate and a physics step, Update, due Invokes, OnGUI,
+		/// <summary>One frame: Start, FixedUpdate and a physics step, OnMouseDown, Update, due Invokes, OnGUI,
 		/// then destruction and any pending scene load.</summary>
 		public static void Frame() {
 			Time.deltaTime = 0.02f * Time.timeScale;
@@ -93,6 +93,7 @@ namespace UnityEngine {
 				Each("FixedUpdate");
 				Physics2D.Step(Time.deltaTime);
 			}
+			if (Input.mouseDownOn != null) Input.mouseDownOn.SendMessage("OnMouseDown", null, SendMessageOptions.DontRequireReceiver);
 			Each("Update");
 			var due = invokes.FindAll(i => i.due <= Time.time);
 			invokes.RemoveAll(i => i.due <= Time.time);

@@ -31,6 +31,8 @@ namespace UnityEngine {
 		static readonly HashSet<int> mouse = new HashSet<int>();
 		public static Touch[] touches = new Touch[0];
 		public static Vector3 acceleration;
+		/// <summary>The object that the player clicks in this frame: it gets OnMouseDown before Update.</summary>
+		public static GameObject mouseDownOn;
 
 		public static int touchCount { get { return touches.Length; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
@@ -62,6 +64,7 @@ namespace UnityEngine {
 			down.Clear();
 			up.Clear();
 			mouse.Clear();
+			mouseDownOn = null;
 			touches = new Touch[0];
 			foreach (KeyCode key in new List<KeyCode>(held.Keys)) {
 				if (--held[key] > 0) continue;
