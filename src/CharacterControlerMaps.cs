@@ -41,6 +41,8 @@ public class CharacterControlerMaps : MonoBehaviour {
 	void Start () {
 
 		NotificationCenter.DefaultCenter().AddObserver(this, "LvlSelected");
+		// tipo de dispositivo guardado por EstadoJuegoHM, como en CharacterControlerJump
+		courrentDeviceType = EstadoJuegoHM.estadoJuegoHM.CourrentDeviceType;
 
 		//==============================Guardar la posicion de inicio======================
 		PositionX = Player.position.x;

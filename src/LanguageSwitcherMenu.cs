@@ -253,6 +253,11 @@ public class LanguageSwitcherMenu : MonoBehaviour {
 			if (RunJumpGUI) {
 				
 				GUI.skin = RunJumpGUI;
+				// Sin vidas el lugar de Run ya ofrece el anuncio.
+				if(showJump && Lives > 0 && GUI.Button(new Rect(640, 325, 180, 35), Jump)) {
+					
+					Application.LoadLevel("InfiniteJumpLvl");
+				}
 			}
 
 			if(OptionsGUI) {
