@@ -193,7 +193,12 @@ public class EstadoJuegoHM : MonoBehaviour {
 			BinaryFormatter bf = new BinaryFormatter();
 			bf.Binder = new DatosaGuardarBinder();
 			FileStream archivo = File.Open(rutaArchivo, FileMode.Open);
-			DatosaGuardar datos = (DatosaGuardar) bf.Deserialize(archivo);
+			DatosaGuardar datos;
+			try {
+				datos = (DatosaGuardar) bf.Deserialize(archivo);
+			} finally {
+				archivo.Close();
+			}
 			// Aplicar los datos.
 			playerProfile = datos.playerProfile;
 			selectedLanguage = datos.selectedLanguage;
@@ -205,7 +210,6 @@ public class EstadoJuegoHM : MonoBehaviour {
 			puntuacionMaximaTotal = datos.puntuacionMaximaTotal;
 			lvlMax = datos.lvlMax;
 
-			archivo.Close();
 			// The placeholder profile "User" written by Borrar is what makes the menu ask for a
 			// new profile name.
 			if (playerProfile == "User"){

@@ -27,6 +27,10 @@ public class ReglasTests {
 		Jugador.Reiniciar();
 		Assert.False(Intruso.creado);
 		Assert.True(Jugador.Dibujado("Create Profile"));
+		Jugador.Hacer("type Bob", "click Create Profile", "frames 1");
+		Assert.True(Jugador.Dibujado("Bob") && Jugador.Dibujado("Lives 5"));
+		Jugador.Reiniciar();
+		Assert.True(Jugador.Dibujado("Bob") && !Jugador.Dibujado("Create Profile"));
 	}
 
 	[Fact]
