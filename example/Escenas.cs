@@ -32,11 +32,11 @@ public static class Escenas {
 		return g;
 	}
 
-	/// <summary>Adds a script and gives each of its GUISkin fields a plain skin, but those named.</summary>
-	static T Con<T>(GameObject g, params string[] sinSkin) where T : Component, new() {
+	/// <summary>Adds a script and gives each of its GUISkin fields a plain skin.</summary>
+	static T Con<T>(GameObject g) where T : Component, new() {
 		T c = g.AddComponent<T>();
 		foreach (FieldInfo f in typeof(T).GetFields()) {
-			if (f.FieldType == typeof(GUISkin) && Array.IndexOf(sinSkin, f.Name) < 0) f.SetValue(c, new GUISkin { name = f.Name });
+			if (f.FieldType == typeof(GUISkin)) f.SetValue(c, new GUISkin { name = f.Name });
 		}
 		return c;
 	}
@@ -107,7 +107,7 @@ public static class Escenas {
 
 	static void MainScene() {
 		Obj("EstadoJuegoHM", 0f, 0f).AddComponent<EstadoJuegoHM>().PlayerProfileIsRequired = true;
-		Con<LanguageSwitcherMenu>(Obj("Menu", 0f, 0f), "HistoryModeGUI").name = "";
+		Con<LanguageSwitcherMenu>(Obj("Menu", 0f, 0f)).name = "";
 		Obj("FixOrientation", 0f, 0f).AddComponent<FixOrientation>().Orientation = ScreenOrientation.LandscapeLeft;
 		Camara(0f, 0f);
 		Piso("Suelo", 0f, -3.5f, 30f);

@@ -78,7 +78,7 @@ public class AcelerometerAlert : MonoBehaviour {
 					}
 					if(AcelerometerAlertGUI){
 						GUI.skin = AcelerometerAlertGUI;
-						if(GUI.Button(new Rect(120,765,300,75), Ready)){						
+						if(GUI.Button(new Rect(580,440,300,75), Ready)){						
 						// Order matters. "Continuar" resumes time, the flag hides the alert on
 						// later frames, and then "AnimacionInicio" starts the player's intro
 						// animation, whose end unlocks its controls.

@@ -27,17 +27,17 @@ public class CameraControlerMaps : MonoBehaviour {
 		foreach(Touch touch in Input.touches){
 			// Only a drag of a double-tapped touch moves the view.
 			if (touch.tapCount == 2 && touch.phase == TouchPhase.Moved){
+				// The delta always comes from touch 0. Limits are checked where the step would end,
+				// so the view never passes x ±4.2 or y ±7.1 and can always come back.
+				touchPosition = Input.GetTouch (0).deltaPosition;
 				//asignamos los limites abajo
-				if (Camera.position.y > -7.1 ){
+				if (Camera.position.y + touchPosition.y * Time.deltaTime * speed > -7.1 ){
 					//asignamos los limites arriba
-					if (Camera.position.y < 7.1 ){
+					if (Camera.position.y + touchPosition.y * Time.deltaTime * speed < 7.1 ){
 						//asignamos los limites a la izquierda
-						if (Camera.position.x > -4.2 ){
+						if (Camera.position.x + touchPosition.x * Time.deltaTime * speed > -4.2 ){
 							//asignamos los limites a la derecha
-							if (Camera.position.x < 4.2 ){
-								// Limits are checked before moving, so one step can end past x
-								// ±4.2 or y ±7.1. The delta always comes from touch 0.
-								touchPosition = Input.GetTouch (0).deltaPosition;
+							if (Camera.position.x + touchPosition.x * Time.deltaTime * speed < 4.2 ){
 								// Moves this object, not the Camera field. Speed is the drag delta
 								// times frame time times 0.9.
 								transform.Translate (touchPosition.x * Time.deltaTime * speed, touchPosition.y * Time.deltaTime * speed, 0f, Space.Self);

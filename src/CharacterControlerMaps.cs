@@ -143,7 +143,7 @@ void LvlSelected(Notification notificacion){
 		if(LvlSelectorGUI){
 			GUI.skin = LvlSelectorGUI;
 			GUI.Box(new Rect(230,0,500,500), "Lvl " + SelectedLvl);
-			GUI.Label(new Rect(280,200,400,100), "Puntos Ganados " +  SelectedLvl);
+			GUI.Label(new Rect(280,200,400,100), "Puntos Ganados " +  EstadoJuegoHM.estadoJuegoHM.puntuacionMaximaTotal);
 			if(Lives > 0){
 			if(GUI.Button(new Rect(330,400,300,70), "Jugar")){
 			// SelectedLvl is used as the scene's build index.

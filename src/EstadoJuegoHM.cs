@@ -90,9 +90,6 @@ public class EstadoJuegoHM : MonoBehaviour {
 			     
 	void Start () {
 		
-		// Load before subscribing so incoming notifications update loaded values, not defaults.
-		Cargar();
-
 		NotificationCenter.DefaultCenter().AddObserver(this, "PuntosGanados");
 		NotificationCenter.DefaultCenter().AddObserver(this, "nuevonivel");
 		NotificationCenter.DefaultCenter().AddObserver(this, "PersonajeHaMuerto");
@@ -100,6 +97,9 @@ public class EstadoJuegoHM : MonoBehaviour {
 		CourrentDeviceType = SystemInfo.deviceType;
 		CourrentTimeDate = DateTime.Now;
 		
+		// Cargar al final: un archivo que no se puede leer lanza una excepción, y no debe dejar
+		// sin registrar los observadores ni el tipo de dispositivo.
+		Cargar();
 	}
 
 	void Update() {
@@ -113,8 +113,8 @@ public class EstadoJuegoHM : MonoBehaviour {
 		if (Time.time - timeVida > 180) {
 
 			lives++;
-			LiveAdded();
 			counterWasStared = false;
+			LiveAdded();
 			Guardar();
 
 		}		

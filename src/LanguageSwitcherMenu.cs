@@ -195,7 +195,7 @@ public class LanguageSwitcherMenu : MonoBehaviour {
 				}
 			}
 			
-			if (!HistoryModeGUI) {
+			if (HistoryModeGUI) {
 				
 				GUI.skin = HistoryModeGUI;
 				if (showHistory && GUI.Button(new Rect(370, 265, 220, 35), History)) {

@@ -85,7 +85,7 @@ public class WINScreen : MonoBehaviour {
 										
 							if (WINScreenGUI){
 								GUI.skin = WINScreenGUI;
-								if (GUI.Button(new Rect (120, 765, 300, 75), Ready))
+								if (GUI.Button(new Rect (580, 440, 300, 75), Ready))
 									{
 										// Restores timeScale 1 before leaving, so the next scene
 										// is not paused.

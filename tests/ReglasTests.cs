@@ -29,6 +29,8 @@ public class ReglasTests {
 		Assert.True(Jugador.Dibujado("Create Profile"));
 		Jugador.Hacer("type Bob", "click Create Profile", "frames 1");
 		Assert.True(Jugador.Dibujado("Bob") && Jugador.Dibujado("Lives 5"));
+		Jugador.Hacer("click Bob", "click Game Mode", "click Marathon", "click Run", "key Space", "frames 250", "click Menu", "frames 1");
+		Assert.True(Jugador.Dibujado("Lives 4"));
 		Jugador.Reiniciar();
 		Assert.True(Jugador.Dibujado("Bob") && !Jugador.Dibujado("Create Profile"));
 	}
@@ -114,6 +116,10 @@ public class ReglasTests {
 		Assert.Equal(0f, Jugador.Posicion("Main Camera").y, 3);
 		Jugador.Hacer("touch Moved 1 0 -100");
 		Assert.True(Jugador.Posicion("Main Camera").y > 1f);
+		Jugador.Hacer("touch Ended 1 0 0", "touch Moved 2 0 300");
+		float y = Jugador.Posicion("Main Camera").y;
+		Jugador.Hacer("touch Moved 2 0 -200");
+		Assert.True(y < 7.1f && Jugador.Posicion("Main Camera").y < y);
 		Jugador.Hacer("press InfiniteJumpLvl", "click Jugar", "frames 1", "click Ready", "frames 40");
 		Jugador.Hacer("tilt 0.5", "frames 10", "tilt 0");
 		Assert.True(Jugador.Posicion("Personaje").x > -1f);
