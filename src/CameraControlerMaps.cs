@@ -30,17 +30,18 @@ public class CameraControlerMaps : MonoBehaviour {
 				// The delta always comes from touch 0. Limits are checked where the step would end,
 				// so the view never passes x ±4.2 or y ±7.1 and can always come back.
 				touchPosition = Input.GetTouch (0).deltaPosition;
+				// Speed is the drag delta times frame time times 0.9.
+				Vector3 paso = touchPosition * Time.deltaTime * speed;
 				//asignamos los limites abajo
-				if (Camera.position.y + touchPosition.y * Time.deltaTime * speed > -7.1 ){
+				if (Camera.position.y + paso.y > -7.1 ){
 					//asignamos los limites arriba
-					if (Camera.position.y + touchPosition.y * Time.deltaTime * speed < 7.1 ){
+					if (Camera.position.y + paso.y < 7.1 ){
 						//asignamos los limites a la izquierda
-						if (Camera.position.x + touchPosition.x * Time.deltaTime * speed > -4.2 ){
+						if (Camera.position.x + paso.x > -4.2 ){
 							//asignamos los limites a la derecha
-							if (Camera.position.x + touchPosition.x * Time.deltaTime * speed < 4.2 ){
-								// Moves this object, not the Camera field. Speed is the drag delta
-								// times frame time times 0.9.
-								transform.Translate (touchPosition.x * Time.deltaTime * speed, touchPosition.y * Time.deltaTime * speed, 0f, Space.Self);
+							if (Camera.position.x + paso.x < 4.2 ){
+								// Moves this object, not the Camera field.
+								transform.Translate (paso.x, paso.y, 0f, Space.Self);
 							}
 						}
 					}
