@@ -145,9 +145,9 @@ public class EstadoJuegoHM : MonoBehaviour {
 	}
 
 	void nuevonivel(Notification notificacion){
-		int NuevaPuntuacion = (int)notificacion.data;
-		if (NuevaPuntuacion > lvlMax){
-			lvlMax = NuevaPuntuacion;
+		int NuevoNivel = (int)notificacion.data;
+		if (NuevoNivel > lvlMax){
+			lvlMax = NuevoNivel;
 		}
 		Guardar();
 	}
