@@ -63,14 +63,14 @@ void LvlSelected(Notification notificacion){
     // value.
     Lives = EstadoJuegoHM.estadoJuegoHM.lives;
 	//---------------------------------------mover la cámara de lado a lado--------------------------------------
-		if (Camera.main.transform.position.y < 7.8f){
-			// Both checks run each step. Between -7.8 and 7.8 the two moves cancel out. Above 7.8
-			// only the downward move applies, and below -7.8 only the upward one, pulling the
-			// camera back.
+		if (Camera.main.transform.position.y < AllowedY){
+			// Both checks run each step. Between -AllowedY and AllowedY the two moves cancel out.
+			// Above AllowedY only the downward move applies, and below -AllowedY only the upward
+			// one, pulling the camera back.
 			Camera.main.transform.Translate (
 				0, 7.8f * Time.deltaTime, 0f, Space.Self);
 			}
-		if (Camera.main.transform.position.y > -7.8f){
+		if (Camera.main.transform.position.y > -AllowedY){
 			Camera.main.transform.Translate (
 				0, -7.8f * Time.deltaTime,0f, Space.Self);
 			}
