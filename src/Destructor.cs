@@ -10,7 +10,7 @@ public class Destructor : MonoBehaviour {
 		if (other.tag == "Player") {
 			audio.Play();
 			NotificationCenter.DefaultCenter().
-					PostNotification(this, "PersonajeHaMuerto", (float)0);
+					PostNotification(this, "PersonajeHaMuerto", 0f);
 			GameObject personaje = GameObject.Find("Personaje");
 			personaje.SetActive(false);
 			Camera.main.audio.Stop();

@@ -138,9 +138,9 @@ public class LanguageSwitcherMenu : MonoBehaviour {
 			GUI.skin = PlayerGUI;
 
 			// Profile name is limited to 8 characters by the TextField maxLength.
-			name = GUI.TextField(new Rect((355), 270, 250, 35), name, 8);	
+			name = GUI.TextField(new Rect(355, 270, 250, 35), name, 8);	
 
-			if(GUI.Button(new Rect((280), 350, 400, 35), CreateProfile)) {
+			if(GUI.Button(new Rect(280, 350, 400, 35), CreateProfile)) {
 				// Save then reload so PlayerProfileIsRequired is recomputed from the stored name.
 				EstadoJuegoHM.estadoJuegoHM.playerProfile = name;
 				EstadoJuegoHM.estadoJuegoHM.Guardar();
