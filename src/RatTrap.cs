@@ -15,7 +15,7 @@ public class RatTrap : MonoBehaviour {
 		if (other.collider2D.tag == "Player") { 
 			Destroy(gameObject);
 			Instantiate(ratTrapOff, this.transform.position, Quaternion.identity);	
-			// The float payload is not read by the shown death handlers.
+			// The float payload is the delay before ActivarGameOver shows the game-over camera.
 			NotificationCenter.DefaultCenter().PostNotification(this, "PersonajeHaMuerto", 0.3f);
 			GameObject personaje= GameObject.Find("Personaje");
 			personaje.SetActive(false);
