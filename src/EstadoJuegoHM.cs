@@ -113,7 +113,6 @@ public class EstadoJuegoHM : MonoBehaviour {
 		if (Time.time - timeVida > 180) {
 
 			lives++;
-			counterWasStared = false;
 			LiveAdded();
 			Guardar();
 
